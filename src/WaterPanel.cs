@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class WaterPanel : MonoBehaviour
+{
+	private void Awake()
+	{
+		// Puts the mesh on the Character layer at order 100 so it draws over the sprites there.
+		MeshRenderer component = GetComponent<MeshRenderer>();
+		component.sortingLayerName = "Character";
+		component.sortingOrder = 100;
+	}
+}
