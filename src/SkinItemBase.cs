@@ -130,6 +130,7 @@ public abstract class SkinItemBase : MonoBase {
                 if (countdown != null) {
                     StopCoroutine (countdown);
                 }
+                yield break;
             }
             yield return new WaitForSeconds (60f);
         }

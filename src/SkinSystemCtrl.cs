@@ -53,6 +53,7 @@ public class SkinSystemCtrl : Singleton<SkinSystemCtrl> {
         // Migration runs after the lists are extended, because it looks up records by ID and Find
         // returns null for an absent one.
         Iteration ();
+        Check_TimeLimit_Item ();
     }
 
     /// <summary>

@@ -1,0 +1,5 @@
+public enum BlockFillType {
+    Common,
+    Fill_1,
+    Fill_2
+}

@@ -1,0 +1,5 @@
+public enum EventsType
+{
+	GAME_WIN,
+	GAME_OVER
+}

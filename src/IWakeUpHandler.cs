@@ -1,0 +1,4 @@
+public interface IWakeUpHandler
+{
+	void OnWakeUp(AppEvent eventData);
+}

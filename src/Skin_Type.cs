@@ -1,0 +1,6 @@
+public enum Skin_Type {
+    Hats,
+    Clothers,
+    Themes,
+    Traces
+}

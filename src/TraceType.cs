@@ -1,0 +1,5 @@
+public enum TraceType {
+    Common,
+    Trace_1,
+    Trace_2
+}
