@@ -36,7 +36,7 @@ namespace Reg
 			}
 			foreach (Delegate listener in listeners[type].ToArray())
 			{
-				listener.DynamicInvoke(new AppEvent(type, mData));
+				((Action<AppEvent>)listener)(new AppEvent(type, mData));
 			}
 		}
 	}

@@ -31,8 +31,10 @@ public class LevelPropsTests : GameTest
         return faucet.GetComponent<T>();
     }
 
-    private static GameObject BuildSwitch(bool startsOff)
+    /// <summary>The power switch with its button turned to point left, started for one frame; the SET_ISON states it sends go to the list.</summary>
+    private static GameObject StartSwitch(bool startsOff, List<bool> states)
     {
+        EventDispatcher.AddEventListener<AppEvent>(AppEventType.SET_ISON, e => states.Add((bool)e.Data));
         GameObject root = Host.Create("Switch", null, typeof(Electric_OnOff));
         GameObject button = Host.Create("OnOffBtn", root.transform, typeof(SpriteRenderer), typeof(Rigidbody2D));
         button.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, 90f));
@@ -41,6 +43,7 @@ public class LevelPropsTests : GameTest
         Host.Set(switcher, "bl_isTrigger", startsOff);
         Host.Set(switcher, "buttonSprites", new[] { new Sprite { name = "on" }, new Sprite { name = "off" } });
         root.SetActive(true);
+        Host.Frame();
         return root;
     }
 
@@ -48,9 +51,7 @@ public class LevelPropsTests : GameTest
     public void J11_power_switch_sends_its_state_and_flips_on_each_contact()
     {
         var states = new List<bool>();
-        EventDispatcher.AddEventListener<AppEvent>(AppEventType.SET_ISON, e => states.Add((bool)e.Data));
-        GameObject root = BuildSwitch(startsOff: true);
-        Host.Frame();
+        GameObject root = StartSwitch(true, states);
         SpriteRenderer button = Part<SpriteRenderer>(root, "OnOffBtn");
         Assert.Equal(new[] { false }, states);
         Assert.Equal("off", button.sprite.name);
@@ -72,9 +73,7 @@ public class LevelPropsTests : GameTest
     public void Power_switch_not_set_to_start_off_starts_on()
     {
         var states = new List<bool>();
-        EventDispatcher.AddEventListener<AppEvent>(AppEventType.SET_ISON, e => states.Add((bool)e.Data));
-        GameObject root = BuildSwitch(startsOff: false);
-        Host.Frame();
+        GameObject root = StartSwitch(false, states);
         Assert.Equal(new[] { true }, states);
         Assert.Equal("on", Part<SpriteRenderer>(root, "OnOffBtn").sprite.name);
     }

@@ -29,7 +29,7 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !Dead(o);
         public static bool operator ==(Object a, Object b) => Dead(a) ? Dead(b) : ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
-        public override bool Equals(object other) => other is Object o ? this == o : other is null && Dead(this);
+        public override bool Equals(object other) => ReferenceEquals(this, other) || other is null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
 
         public static GameObject Instantiate(GameObject original) => Instantiate(original, null);
