@@ -3,8 +3,8 @@ using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>
-/// Skin config from Config/SkinConfig and the player's skin records, saved as JSON under the
-/// PlayerPrefs key "SkinData".
+/// Skin config from Config/SkinConfig and the player's skin records, loaded from the JSON saved
+/// under the PlayerPrefs key "SkinData".
 /// </summary>
 public class SkinSystemModel : Singleton<SkinSystemModel> {
     private SkinSystemConfigData _config;

@@ -16,7 +16,7 @@ namespace UnityEngine
         internal Transform parentField;
         internal readonly List<Transform> children = new List<Transform>();
 
-        public Transform parent { get => parentField; set => SetParent(value); }
+        public Transform parent => parentField;
 
         public Vector3 position
         {
@@ -93,7 +93,6 @@ namespace UnityEngine
 
         public static Vector2 zero => default;
 
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
@@ -162,8 +161,6 @@ namespace UnityEngine
 
     public class RectOffset
     {
-        public int left;
-        public int right;
         public int top;
         public int bottom;
     }
