@@ -58,12 +58,15 @@ public class Cat_Clothers_Item : SkinItemBase {
     }
 
     /// <summary>
-    /// On expiry the record drops to unowned and the selected cloth falls back to Common.
+    /// On expiry the record drops to unowned and, if this cloth was selected, the selection falls
+    /// back to Common.
     /// </summary>
     protected override void TimeLimitEndLogic () {
         base.TimeLimitEndLogic ();
         var data = Singleton<SkinSystemModel>.Instance.GetSkinItem (Skin_Type.Clothers, (int)_clothersType);
         data.State = 0;
-        Singleton<SkinSystemModel>.Instance.SkinData.CatClothers = CatClothersType.Common;
+        if (Singleton<SkinSystemModel>.Instance.SkinData.CatClothers == _clothersType) {
+            Singleton<SkinSystemModel>.Instance.SkinData.CatClothers = CatClothersType.Common;
+        }
     }
 }

@@ -58,12 +58,15 @@ public class Cat_Hats_Item : SkinItemBase {
     }
 
     /// <summary>
-    /// On expiry the record drops to unowned and the selected hat falls back to Common.
+    /// On expiry the record drops to unowned and, if this hat was selected, the selection falls
+    /// back to Common.
     /// </summary>
     protected override void TimeLimitEndLogic () {
         base.TimeLimitEndLogic ();
         var data = Singleton<SkinSystemModel>.Instance.GetSkinItem (Skin_Type.Hats, (int)_hatsType);
         data.State = 0;
-        Singleton<SkinSystemModel>.Instance.SkinData.CatHats = CatHatsType.Common;
+        if (Singleton<SkinSystemModel>.Instance.SkinData.CatHats == _hatsType) {
+            Singleton<SkinSystemModel>.Instance.SkinData.CatHats = CatHatsType.Common;
+        }
     }
 }

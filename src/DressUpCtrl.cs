@@ -178,7 +178,8 @@ public class DressUpCtrl : MonoBehaviour
 					{
 						// Each pass adds a new child under the back renderer, so running this
 						// again stacks extra wings.
-						SpriteRenderer spriteRenderer = Object.Instantiate(new GameObject(), _BackType.gameObject.transform).AddComponent<SpriteRenderer>();
+						SpriteRenderer spriteRenderer = new GameObject().AddComponent<SpriteRenderer>();
+						spriteRenderer.transform.SetParent(_BackType.gameObject.transform, false);
 						if (i == 0)
 						{
 							spriteRenderer.gameObject.transform.localPosition = new Vector3(-1.6f, -0.7f, 0f);
@@ -233,7 +234,8 @@ public class DressUpCtrl : MonoBehaviour
 	{
 		for (int i = 0; i < poses.Length; i++)
 		{
-			SpriteRenderer spriteRenderer = Object.Instantiate(new GameObject(), _BackType.gameObject.transform).AddComponent<SpriteRenderer>();
+			SpriteRenderer spriteRenderer = new GameObject().AddComponent<SpriteRenderer>();
+			spriteRenderer.transform.SetParent(_BackType.gameObject.transform, false);
 			spriteRenderer.gameObject.transform.localPosition = poses[i];
 			spriteRenderer.gameObject.name = "_dressUp._BackType" + i;
 			spriteRenderer.sprite = GetClothSprite(_dressUp._BackType);

@@ -132,10 +132,13 @@ public class Faucet : MonoBehaviour, IWakeUpHandler
 	}
 
 	/// <summary>
-	/// Resumes without the remaining-yield check that Play makes.
+	/// Resumes while drops remain, without priming the timer as Play does.
 	/// </summary>
 	public void OnWakeUp(AppEvent eventData)
 	{
-		bl_play = true;
+		if (waterYield > 0)
+		{
+			bl_play = true;
+		}
 	}
 }

@@ -67,13 +67,15 @@ public class Shape_Themes_Item : SkinItemBase {
     }
 
     /// <summary>
-    /// On expiry the record drops back to unowned and the selection falls back to Common, matching
-    /// what SkinSystemCtrl does at load time.
+    /// On expiry the record drops back to unowned and, if this fill was selected, the selection
+    /// falls back to Common, matching what SkinSystemCtrl does at load time.
     /// </summary>
     protected override void TimeLimitEndLogic () {
         base.TimeLimitEndLogic ();
         var data = Singleton<SkinSystemModel>.Instance.GetSkinItem (Skin_Type.Themes, (int)_fillType);
         data.State = 0;
-        Singleton<SkinSystemModel>.Instance.SkinData.BlockFill = BlockFillType.Common;
+        if (Singleton<SkinSystemModel>.Instance.SkinData.BlockFill == _fillType) {
+            Singleton<SkinSystemModel>.Instance.SkinData.BlockFill = BlockFillType.Common;
+        }
     }
 }

@@ -75,9 +75,6 @@ public class SkinShop : BaseSceneController {
 
             if (cur_index != index) {
                 cur_index = index;
-                // Set so that a tab change caused by scrolling does not also move the content in
-                // SetContentPos.
-                notClick = true;
                 ChangeStateBtn (_buttons[cur_index]);
             }
         }

@@ -62,12 +62,15 @@ public class Traces_Item : SkinItemBase {
     }
 
     /// <summary>
-    /// On expiry the record drops to unowned and the selected trace falls back to Common.
+    /// On expiry the record drops to unowned and, if this trace was selected, the selection falls
+    /// back to Common.
     /// </summary>
     protected override void TimeLimitEndLogic () {
         base.TimeLimitEndLogic ();
         var data = Singleton<SkinSystemModel>.Instance.GetSkinItem (Skin_Type.Traces, (int)_traceType);
         data.State = 0;
-        Singleton<SkinSystemModel>.Instance.SkinData.Traces = TraceType.Common;
+        if (Singleton<SkinSystemModel>.Instance.SkinData.Traces == _traceType) {
+            Singleton<SkinSystemModel>.Instance.SkinData.Traces = TraceType.Common;
+        }
     }
 }

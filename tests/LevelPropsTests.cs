@@ -104,8 +104,8 @@ public class LevelPropsTests : GameTest
         Assert.Equal(4, Drops(faucet).Count);
 
         EventDispatcher.DispatchEventWith(AppEventType.WAKE_UP_GAME);
-        Host.Run(0.12f);
-        Assert.Equal(5, Drops(faucet).Count);
+        Host.Run(1f);
+        Assert.Equal(4, Drops(faucet).Count);
     }
 
     [Fact]
@@ -119,6 +119,11 @@ public class LevelPropsTests : GameTest
         Host.Press(KeyCode.Alpha2);
         Host.Run(1f);
         Assert.Single(Drops(faucet));
+
+        // A wake-up resumes a faucet that still has water.
+        EventDispatcher.DispatchEventWith(AppEventType.WAKE_UP_GAME);
+        Host.Run(0.12f);
+        Assert.Equal(2, Drops(faucet).Count);
     }
 
     [Fact]

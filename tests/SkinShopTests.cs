@@ -124,6 +124,19 @@ public class SkinShopTests : GameTest
     }
 
     [Fact]
+    public void Gift_that_runs_out_unpicked_leaves_the_pick_alone()
+    {
+        OpenShop(() =>
+        {
+            Data.Skin_Traces[1].State = 1;
+            Data.Skin_Traces[2].State = 2;
+            Data.Skin_Traces[2].Get_Time = DateTime.Now.AddDays(-1).ToString();
+            Data.Traces = TraceType.Trace_1;
+        });
+        Assert.Equal((0, TraceType.Trace_1), (Data.Skin_Traces[2].State, Data.Traces));
+    }
+
+    [Fact]
     public void J9_tab_moves_to_its_section_and_scrolling_moves_the_tab()
     {
         Scenes.Shop shop = OpenShop();
@@ -138,6 +151,12 @@ public class SkinShopTests : GameTest
         shop.content.anchoredPosition = new Vector2(0f, 1000f);
         Host.Frame();
         Assert.Equal(("tab_highlight", "tab_common"), (shop.tabs[1].image.sprite.name, shop.tabs[2].image.sprite.name));
+
+        // The first tap after a scroll-driven change still moves the content.
+        Host.SetMouse(540f, 100f);
+        shop.tabs[3].onClick.Invoke();
+        Host.Run(0.4f);
+        Assert.Equal(4500f, shop.content.anchoredPosition.y, 0.01f);
     }
 
     [Fact]

@@ -32,11 +32,9 @@ namespace UnityEngine
         public override bool Equals(object other) => ReferenceEquals(this, other) || other is null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
 
-        public static GameObject Instantiate(GameObject original) => Instantiate(original, null);
-
-        public static GameObject Instantiate(GameObject original, Transform parent)
+        public static GameObject Instantiate(GameObject original)
         {
-            GameObject copy = Clone(original, parent);
+            GameObject copy = Clone(original, null);
             copy.Wake();
             return copy;
         }
