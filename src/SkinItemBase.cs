@@ -112,6 +112,7 @@ public abstract class SkinItemBase : MonoBase {
         _button = g.AddComponent<Button> ();
         _button.onClick.AddListener (ButtonOnClickEvent);
         IO_image.sprite = buy_btn_sprite;
+        IO_image.enabled = true;
         _goldPanel.gameObject.SetActive (true);
         _stateText.text = string.Empty;
     }

@@ -111,7 +111,7 @@ public class SkinShopTests : GameTest
             Data.Traces = TraceType.Trace_1;
         });
         Transform trace = shop.grids[3].GetChild(1);
-        Assert.NotNull(trace.GetComponentInChildren<Button>());
+        Assert.True(trace.GetComponentInChildren<Button>().image.enabled);
         Assert.Equal((0, TraceType.Common, true), (Data.Skin_Traces[1].State, Data.Traces, trace.Find("GoldPanel").gameObject.activeSelf));
 
         // Bought again and picked, it stays so: the expiry does not come back a minute later.
