@@ -17,6 +17,6 @@ public class BalloonToolTipsUI : MonoBehaviour
 
 	public void Show()
 	{
-		balloon.SetActive(value: true);
+		balloon.SetActive(true);
 	}
 }

@@ -96,13 +96,13 @@ public class Electric_OnOff : MonoBehaviour
 
 	private void OpenElectric()
 	{
-		EventDispatcher.DispatchEventWith(AppEventType.SET_ISON, mData: true);
+		EventDispatcher.DispatchEventWith(AppEventType.SET_ISON, true);
 		OnOffBtn.GetComponent<SpriteRenderer>().sprite = buttonSprites[0];
 	}
 
 	private void CloseElectric()
 	{
-		EventDispatcher.DispatchEventWith(AppEventType.SET_ISON, mData: false);
+		EventDispatcher.DispatchEventWith(AppEventType.SET_ISON, false);
 		OnOffBtn.GetComponent<SpriteRenderer>().sprite = buttonSprites[1];
 	}
 }

@@ -11,13 +11,13 @@ public class GetStar : MonoBehaviour
 			GameController.Instance.AddStartCount();
 			// Removing the body and collider first keeps the star from counting again while it
 			// floats up and fades over 0.5 s.
-			Object.Destroy(GetComponent<Rigidbody2D>());
-			Object.Destroy(GetComponent<CircleCollider2D>());
-			base.transform.DOMove(base.transform.position + Vector3.up, 0.5f).OnComplete(delegate
+			Destroy(GetComponent<Rigidbody2D>());
+			Destroy(GetComponent<CircleCollider2D>());
+			transform.DOMove(transform.position + Vector3.up, 0.5f).OnComplete(delegate
 			{
-				Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 			});
-			base.transform.GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 0.5f);
+			transform.GetComponent<SpriteRenderer>().DOColor(new Color(1f, 1f, 1f, 0f), 0.5f);
 		}
 	}
 }

@@ -30,12 +30,12 @@ public class Scorpion : MonoBehaviour
 	protected void Start()
 	{
 		PlayAni(EAni.Idel);
-		_audio = base.gameObject.GetComponent<AudioSource>();
+		_audio = gameObject.GetComponent<AudioSource>();
 		// A sound is loaded only when no AudioSource exists. An AudioSource already on the object
 		// keeps its own clip.
 		if (null == _audio)
 		{
-			_audio = base.gameObject.AddComponent<AudioSource>();
+			_audio = gameObject.AddComponent<AudioSource>();
 			_audio.clip = Resources.Load<AudioClip>("Sound/Game_Scorpion");
 		}
 	}
@@ -61,7 +61,7 @@ public class Scorpion : MonoBehaviour
 		}
 		// The win fires once, when the scorpion moves more than distance from where it was in
 		// Awake.
-		if (Vector3.Distance(base.transform.position, initPos) > distance && !isWin)
+		if (Vector3.Distance(transform.position, initPos) > distance && !isWin)
 		{
 			Win();
 			isWin = true;
@@ -86,7 +86,7 @@ public class Scorpion : MonoBehaviour
 	private void Init()
 	{
 		ani = GetComponent<Animator>();
-		initPos = base.transform.position;
+		initPos = transform.position;
 	}
 
 	private void Win()
