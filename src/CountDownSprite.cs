@@ -11,7 +11,7 @@ public class CountDownSprite : MonoBehaviour
 	private void Awake()
 	{
 		Instance = this;
-		_countDownText.gameObject.SetActive(value: false);
+		_countDownText.gameObject.SetActive(false);
 	}
 
 	/// <summary>
@@ -23,11 +23,11 @@ public class CountDownSprite : MonoBehaviour
 	{
 		if (!_countDownText.gameObject.activeSelf)
 		{
-			_countDownText.gameObject.SetActive(value: true);
+			_countDownText.gameObject.SetActive(true);
 		}
 		_countDownText.text = ((int)timer).ToString();
-		float num = timer % 1f;
-		_countDownText.color = new Color(_countDownText.color.r, _countDownText.color.g, _countDownText.color.b, timer % 1f);
-		_countDownText.transform.parent.localScale = new Vector3(1f - num + 1f, 1f - num + 1f, 1f);
+		float fraction = timer % 1f;
+		_countDownText.color = new Color(_countDownText.color.r, _countDownText.color.g, _countDownText.color.b, fraction);
+		_countDownText.transform.parent.localScale = new Vector3(1f - fraction + 1f, 1f - fraction + 1f, 1f);
 	}
 }

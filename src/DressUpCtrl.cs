@@ -38,7 +38,7 @@ public class DressUpCtrl : MonoBehaviour
 	{
 		// The object name decides menu or game layout. Renaming the menu cat object changes how it
 		// is dressed.
-		if (base.gameObject.name.Contains("ShowPanelCat"))
+		if (gameObject.name.Contains("ShowPanelCat"))
 		{
 			ReadData(mainMenuScene: true);
 		}
@@ -51,10 +51,10 @@ public class DressUpCtrl : MonoBehaviour
 
 	private void ReadData()
 	{
-		string text = Singleton<SkinSystemModel>.Instance.SkinData.CatHats.ToString();
-		string text2 = Singleton<SkinSystemModel>.Instance.SkinData.CatClothers.ToString();
+		string hat = Singleton<SkinSystemModel>.Instance.SkinData.CatHats.ToString();
+		string cloth = Singleton<SkinSystemModel>.Instance.SkinData.CatClothers.ToString();
 		_dressUp = new DressUp();
-		_dressUp.SetValue(text, text2);
+		_dressUp.SetValue(hat, cloth);
 	}
 
 	/// <summary>
@@ -63,10 +63,10 @@ public class DressUpCtrl : MonoBehaviour
 	/// </summary>
 	private void ReadData(bool mainMenuScene)
 	{
-		string text = Singleton<SkinSystemModel>.Instance.SkinData.CatHats.ToString();
-		string text2 = Singleton<SkinSystemModel>.Instance.SkinData.CatClothers.ToString();
+		string hat = Singleton<SkinSystemModel>.Instance.SkinData.CatHats.ToString();
+		string cloth = Singleton<SkinSystemModel>.Instance.SkinData.CatClothers.ToString();
 		_dressUp = new DressUp();
-		_dressUp.SetValue(text, text2);
+		_dressUp.SetValue(hat, cloth);
 		_dressUp.NeckRotate = -90f;
 		if (_dressUp._NeckType != null && _dressUp._NeckType.Equals("Cloth_Bro"))
 		{
@@ -137,90 +137,86 @@ public class DressUpCtrl : MonoBehaviour
 	/// </summary>
 	private void ChangeBackModel()
 	{
-		if (base.gameObject.name.Contains("ShowPanelCat"))
+		if (gameObject.name.Contains("ShowPanelCat"))
 		{
-			string text = _dressUp._BackType;
-			if (text != null)
+			switch (_dressUp._BackType)
 			{
-				switch (text)
+			case "Cloth_Angel":
+				CreatBackModels(new Vector3[2]
 				{
-				case "Cloth_Angel":
-					CreatBackModels(new Vector3[2]
-					{
-						new Vector3(-2.38f, 0f, 0f),
-						new Vector3(2.38f, 0f, 0f)
-					});
-					return;
-				case "Cloth_Bat":
-					CreatBackModels(new Vector3[2]
-					{
-						new Vector3(-1.8f, 0f, 0f),
-						new Vector3(1.8f, 0f, 0f)
-					});
-					return;
-				case "Close_Sword":
-					_BackType.sprite = GetClothSprite(_dressUp._BackType);
-					_BackType.transform.localPosition = new Vector3(1.77f, -1.58f, 0f);
-					// "ShowPanelCat(Clone)" is the spawned copy. It draws far above the in-scene
-					// menu cat.
-					if (base.gameObject.name.Contains("ShowPanelCat(Clone)"))
-					{
-						_BackType.sortingOrder = 550;
-					}
-					else
-					{
-						_BackType.sortingOrder = 20;
-					}
-					return;
-				case "Cloth_Butterfly":
+					new Vector3(-2.38f, 0f, 0f),
+					new Vector3(2.38f, 0f, 0f)
+				});
+				return;
+			case "Cloth_Bat":
+				CreatBackModels(new Vector3[2]
 				{
-					for (int i = 0; i < 2; i++)
+					new Vector3(-1.8f, 0f, 0f),
+					new Vector3(1.8f, 0f, 0f)
+				});
+				return;
+			case "Close_Sword":
+				_BackType.sprite = GetClothSprite(_dressUp._BackType);
+				_BackType.transform.localPosition = new Vector3(1.77f, -1.58f, 0f);
+				// "ShowPanelCat(Clone)" is the spawned copy. It draws far above the in-scene
+				// menu cat.
+				if (gameObject.name.Contains("ShowPanelCat(Clone)"))
+				{
+					_BackType.sortingOrder = 550;
+				}
+				else
+				{
+					_BackType.sortingOrder = 20;
+				}
+				return;
+			case "Cloth_Butterfly":
+			{
+				for (int i = 0; i < 2; i++)
+				{
+					// Each pass adds a new child under the back renderer, so running this
+					// again stacks extra wings.
+					SpriteRenderer spriteRenderer = new GameObject().AddComponent<SpriteRenderer>();
+					spriteRenderer.transform.SetParent(_BackType.gameObject.transform, false);
+					if (i == 0)
 					{
-						// Each pass adds a new child under the back renderer, so running this
-						// again stacks extra wings.
-						SpriteRenderer spriteRenderer = new GameObject().AddComponent<SpriteRenderer>();
-						spriteRenderer.transform.SetParent(_BackType.gameObject.transform, false);
-						if (i == 0)
+						spriteRenderer.gameObject.transform.localPosition = new Vector3(-1.6f, -0.7f, 0f);
+						spriteRenderer.gameObject.name = "_dressUp._BackType" + i;
+						spriteRenderer.sprite = GetClothSprite(_dressUp._BackType);
+						if (gameObject.name.Contains("ShowPanelCat(Clone)"))
 						{
-							spriteRenderer.gameObject.transform.localPosition = new Vector3(-1.6f, -0.7f, 0f);
-							spriteRenderer.gameObject.name = "_dressUp._BackType" + i;
-							spriteRenderer.sprite = GetClothSprite(_dressUp._BackType);
-							if (base.gameObject.name.Contains("ShowPanelCat(Clone)"))
-							{
-								spriteRenderer.sortingLayerName = "UI";
-								spriteRenderer.sortingOrder = 510;
-							}
-							else
-							{
-								spriteRenderer.sortingLayerName = "Character";
-								spriteRenderer.sortingOrder = -15;
-							}
-							spriteRenderer.transform.Rotate(Vector3.forward * 90f);
-							// Only the left wing is flipped. The pair is turned by +90 and -90
-							// degrees so the wings mirror each other.
-							spriteRenderer.flipX = true;
+							spriteRenderer.sortingLayerName = "UI";
+							spriteRenderer.sortingOrder = 510;
 						}
 						else
 						{
-							spriteRenderer.gameObject.transform.localPosition = new Vector3(1.7f, -0.7f, 0f);
-							spriteRenderer.gameObject.name = "_dressUp._BackType" + i;
-							spriteRenderer.sprite = GetClothSprite(_dressUp._BackType);
-							if (base.gameObject.name.Contains("ShowPanelCat(Clone)"))
-							{
-								spriteRenderer.sortingLayerName = "UI";
-								spriteRenderer.sortingOrder = 510;
-							}
-							else
-							{
-								spriteRenderer.sortingLayerName = "Character";
-								spriteRenderer.sortingOrder = -15;
-							}
-							spriteRenderer.transform.Rotate(Vector3.forward * -90f);
+							spriteRenderer.sortingLayerName = "Character";
+							spriteRenderer.sortingOrder = -15;
 						}
+						spriteRenderer.transform.Rotate(Vector3.forward * 90f);
+						// Only the left wing is flipped. The pair is turned by +90 and -90
+						// degrees so the wings mirror each other.
+						spriteRenderer.flipX = true;
 					}
-					return;
+					else
+					{
+						spriteRenderer.gameObject.transform.localPosition = new Vector3(1.7f, -0.7f, 0f);
+						spriteRenderer.gameObject.name = "_dressUp._BackType" + i;
+						spriteRenderer.sprite = GetClothSprite(_dressUp._BackType);
+						if (gameObject.name.Contains("ShowPanelCat(Clone)"))
+						{
+							spriteRenderer.sortingLayerName = "UI";
+							spriteRenderer.sortingOrder = 510;
+						}
+						else
+						{
+							spriteRenderer.sortingLayerName = "Character";
+							spriteRenderer.sortingOrder = -15;
+						}
+						spriteRenderer.transform.Rotate(Vector3.forward * -90f);
+					}
 				}
-				}
+				return;
+			}
 			}
 		}
 		_BackType.sprite = GetClothSprite(_dressUp._BackType);
@@ -239,7 +235,7 @@ public class DressUpCtrl : MonoBehaviour
 			spriteRenderer.gameObject.transform.localPosition = poses[i];
 			spriteRenderer.gameObject.name = "_dressUp._BackType" + i;
 			spriteRenderer.sprite = GetClothSprite(_dressUp._BackType);
-			if (base.gameObject.name.Contains("ShowPanelCat(Clone)"))
+			if (gameObject.name.Contains("ShowPanelCat(Clone)"))
 			{
 				spriteRenderer.sortingLayerName = "UI";
 				spriteRenderer.sortingOrder = 510;

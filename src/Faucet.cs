@@ -92,10 +92,10 @@ public class Faucet : MonoBehaviour, IWakeUpHandler
 	private void InitWater(GameObject waterObj)
 	{
 		// Drops are parented to the faucet and activated, so the prefabs may be left inactive.
-		GameObject gameObject = Object.Instantiate(waterObj, initWaterPoint.transform.position, Quaternion.identity, base.transform);
-		gameObject.SetActive(value: true);
-		gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.1f, -1f) * startForce);
-		waterList.Add(gameObject);
+		GameObject go = Instantiate(waterObj, initWaterPoint.transform.position, Quaternion.identity, transform);
+		go.SetActive(true);
+		go.GetComponent<Rigidbody2D>().AddForce(new Vector2(-0.1f, -1f) * startForce);
+		waterList.Add(go);
 		waterYield--;
 		// The count is checked only for exactly zero, so a yield that starts at zero or below
 		// never triggers the stop here.
