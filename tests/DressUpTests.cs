@@ -6,7 +6,7 @@ using Xunit;
 public class DressUpTests : GameTest
 {
     [Fact]
-    public void J1_SetValue_takes_the_slots_of_the_hat_and_cloth()
+    public void SetValue_takes_the_slots_of_the_hat_and_cloth()
     {
         var dressUp = new DressUp();
         dressUp.SetValue("Hat_Pirate", "Cloth_Clown");
@@ -19,7 +19,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J2_level_cat_wears_the_saved_picks()
+    public void Level_cat_wears_the_saved_picks()
     {
         Data.CatHats = CatHatsType.Hat_Pirate;
         Data.CatClothers = CatClothersType.Cloth_Shark;
@@ -48,7 +48,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J3_menu_cat_grows_a_flipped_wing_pair()
+    public void Menu_cat_grows_a_flipped_wing_pair()
     {
         Data.CatClothers = CatClothersType.Cloth_Angel;
         GameObject cat = Scenes.BuildCat("ShowPanelCat");
@@ -108,7 +108,7 @@ public class DressUpTests : GameTest
     }
 
     [Fact]
-    public void J4_dog_game_cat_takes_the_saved_hat_and_changes_face()
+    public void Dog_game_cat_takes_the_saved_hat_and_changes_face()
     {
         Data.CatHats = CatHatsType.Hat_Pirate;
         GameObject root = BuildCatPanel();

@@ -48,7 +48,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J11_power_switch_sends_its_state_and_flips_on_each_contact()
+    public void Power_switch_sends_its_state_and_flips_on_each_contact()
     {
         var states = new List<bool>();
         GameObject root = StartSwitch(true, states);
@@ -79,7 +79,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J12_faucet_drops_water_until_its_yield_is_spent()
+    public void Faucet_drops_water_until_its_yield_is_spent()
     {
         Faucet faucet = BuildFaucet<Faucet>(null, 0f, 4, 1f);
         Host.Set(faucet, "startForce", 10f);
@@ -127,7 +127,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J13_water_pipe_tap_runs_both_faucets_along_their_spawn_points()
+    public void Water_pipe_tap_runs_both_faucets_along_their_spawn_points()
     {
         GameObject pipe = Host.Create("WaterPipe", null, typeof(WaterPipe));
         GameObject horizontal = Host.Create("PipeHor", pipe.transform), vertical = Host.Create("PipeVer", pipe.transform);
@@ -157,7 +157,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J14_water_panel_draws_over_the_characters()
+    public void Water_panel_draws_over_the_characters()
     {
         GameObject panel = Host.Create("WaterPanel", null, typeof(MeshRenderer), typeof(WaterPanel));
         panel.SetActive(true);
@@ -165,7 +165,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J15_star_counts_once_for_a_collector_then_rises_fades_and_goes()
+    public void Star_counts_once_for_a_collector_then_rises_fades_and_goes()
     {
         Host.Create("GameController", null, typeof(GameController)).SetActive(true);
         GameObject star = Host.Create("Star", null, typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(GetStar));
@@ -187,7 +187,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J16_countdown_shows_the_whole_seconds_and_fades_the_rest()
+    public void Countdown_shows_the_whole_seconds_and_fades_the_rest()
     {
         GameObject countdown = Host.Create("CountDown", null, typeof(CountDownSprite));
         Transform holder = Host.Create("Holder", countdown.transform).transform;
@@ -201,7 +201,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J17_first_cat_wakes_when_the_lid_leaves_and_wins_on_its_event()
+    public void First_cat_wakes_when_the_lid_leaves_and_wins_on_its_event()
     {
         GameObject cat = Host.Create("Cat", null, typeof(Animator), typeof(FirstGameCat));
         Collider2D lid = Collider("Lid");
@@ -225,7 +225,7 @@ public class LevelPropsTests : GameTest
     }
 
     [Fact]
-    public void J18_vulture_idles_with_its_sound_and_wins_once_past_its_distance()
+    public void Vulture_idles_with_its_sound_and_wins_once_past_its_distance()
     {
         GameObject catPanel = BuildCatPanel();
         GameObject vulture = Host.Create("Vulture", null, typeof(Animator), typeof(Vulture));

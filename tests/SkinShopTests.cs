@@ -25,7 +25,7 @@ public class SkinShopTests : GameTest
     }
 
     [Fact]
-    public void J5_shop_opens_with_a_cell_per_config_item()
+    public void Shop_opens_with_a_cell_per_config_item()
     {
         Scenes.Shop shop = OpenShop(() => Data.Skin_Hats[3].State = 1);
         Host.Run(0.25f);
@@ -45,7 +45,7 @@ public class SkinShopTests : GameTest
     }
 
     [Fact]
-    public void J6_buying_with_enough_diamonds_owns_the_skin()
+    public void Buying_with_enough_diamonds_owns_the_skin()
     {
         Scenes.Shop shop = OpenShop();
         Singleton<DiamondSystemCtrl>.Instance.UpdateDiamond(250);
@@ -73,7 +73,7 @@ public class SkinShopTests : GameTest
     }
 
     [Fact]
-    public void J7_picking_an_owned_skin_selects_it_and_turns_the_other_off()
+    public void Picking_an_owned_skin_selects_it_and_turns_the_other_off()
     {
         Scenes.Shop shop = OpenShop(() => Data.Skin_Traces[2].State = 1);
         Transform common = shop.grids[3].GetChild(0), trace = shop.grids[3].GetChild(2);
@@ -87,7 +87,7 @@ public class SkinShopTests : GameTest
     }
 
     [Fact]
-    public void J8_timed_gift_shows_its_countdown()
+    public void Timed_gift_shows_its_countdown()
     {
         Singleton<SkinSystemCtrl>.Instance.UpdateData();
         Singleton<SkinSystemCtrl>.Instance.Save_LimitedTime_Skin(Skin_Type.Hats, 5);
@@ -137,7 +137,7 @@ public class SkinShopTests : GameTest
     }
 
     [Fact]
-    public void J9_tab_moves_to_its_section_and_scrolling_moves_the_tab()
+    public void Tab_moves_to_its_section_and_scrolling_moves_the_tab()
     {
         Scenes.Shop shop = OpenShop();
         Host.Run(0.25f);
@@ -179,7 +179,7 @@ public class SkinShopTests : GameTest
     }
 
     [Fact]
-    public void J10_launch_syncs_an_old_save_with_the_config()
+    public void Launch_syncs_an_old_save_with_the_config()
     {
         string dayOld = DateTime.Now.AddDays(-1).ToString();
         PlayerPrefs.SetString("SkinData", "{\"CatHats\":4,\"Skin_Hats\":[{\"ID\":0,\"State\":1},{\"ID\":1},{\"ID\":2},{\"ID\":3},{\"ID\":4,\"State\":2,\"Get_Time\":\"" + dayOld + "\"}],"
