@@ -77,17 +77,13 @@ public class DogGame_CatPanel : MonoBehaviour
     private void ReadData()
     {
         string _CatHat = Singleton<SkinSystemModel>.Instance.SkinData.CatHats.ToString();
+        string _CatClother = Singleton<SkinSystemModel>.Instance.SkinData.CatClothers.ToString();
 
-        {
-            string _CatClother = Singleton<SkinSystemModel>.Instance.SkinData.CatClothers.ToString();
+        // Every part starts as an empty string, so any part that SetValue leaves empty is
+        // skipped by DressUpProp.
+        _dressUp = new DressUp(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
 
-            // Every part starts as an empty string, so any part that SetValue leaves empty is
-            // skipped by DressUpProp.
-            _dressUp = new DressUp(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty);
-
-            _dressUp.SetValue(_CatHat, _CatClother);
-
-        }
+        _dressUp.SetValue(_CatHat, _CatClother);
     }
 
     /// <summary>
